@@ -28,8 +28,8 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			// Index 0 is the first level in the project's quality list. With applyExpensiveChanges
 			// false, Unity may leave costly changes such as anti-aliasing unapplied to avoid a
-			// hitch.
-			QualitySettings.SetQualityLevel(qualityIndex.Value, applyExpensiveChanges.Value); 
+			// hitch. With the index left none, the level is the one named qualityName.
+			QualitySettings.SetQualityLevel(qualityIndex.IsNone ? System.Array.IndexOf(QualitySettings.names, qualityName.Value) : qualityIndex.Value, applyExpensiveChanges.Value); 
 		}
 	}
 }

@@ -1,0 +1,110 @@
+using System;
+using HutongGames.PlayMaker.Actions;
+using Launchie.Exceptions;
+using RootMotion.FinalIK;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class JobTests
+{
+    // Turned 90 degrees about Y.
+    static AimIK TurnedAimIK()
+    {
+        AimIK aimIK = new GameObject().AddComponent<AimIK>();
+        aimIK.solver.transform = new Transform();
+        aimIK.solver.transform.rotation = System.Numerics.Quaternion.CreateFromYawPitchRoll(MathF.PI / 2f, 0f, 0f);
+        return aimIK;
+    }
+
+    [Fact]
+    public void AimIKDataTurnsItsDirectionIntoTheSolversSpace()
+    {
+        AimIKData data = new GameObject().AddComponent<AimIKData>();
+        data.aimIK = TurnedAimIK();
+        PlayerLoop.RunFrame();
+        Assert.Equal("(-0.18, 0.00, 1.00)", data.aimIK.solver.axis.ToString());
+    }
+
+    [Fact]
+    public void AimIKOptimizationTurnsTheCharactersForwardIntoTheSolversSpace()
+    {
+        AimIKOptimization optimization = new GameObject().AddComponent<AimIKOptimization>();
+        optimization.aimIK = TurnedAimIK();
+        optimization.character = TurnedAimIK().solver.transform;
+        PlayerLoop.RunFrame();
+        Assert.Equal("(0.00, 0.00, 1.00)", optimization.aimIK.solver.axis.ToString());
+    }
+
+    [Fact]
+    public void ErrorHandler1ShowsJavaErrorsAndDropsOthers()
+    {
+        ErrorHandler1 handler = new GameObject().AddComponent<ErrorHandler1>();
+        PlayerLoop.RunFrame();
+        handler.Add(new InvalidOperationException());
+        PlayerLoop.RunFrame();
+        Assert.Null(handler.gameObject.GetComponent<ErrorBehaviour>());
+        Exception ex = new MissingJavaException("");
+        handler.Add(ex);
+        PlayerLoop.RunFrame();
+        Assert.Same(ex, handler.gameObject.GetComponent<ErrorBehaviour>().ex);
+    }
+
+    [Fact]
+    public void ErrorHandler3ClearsItsObjectButKeepsItself()
+    {
+        ErrorHandler3 handler = new GameObject().AddComponent<ErrorHandler3>();
+        handler.gameObject.AddComponent<FullBodyBipedIK>();
+        PlayerLoop.RunFrame();
+        Exception ex = new ArgumentException();
+        handler.Add(ex);
+        PlayerLoop.RunFrame();
+        MonoBehaviour[] left = handler.gameObject.GetComponents<MonoBehaviour>();
+        Assert.Same(handler, left[0]);
+        Assert.Same(ex, ((ErrorBehaviour)left[1]).ex);
+    }
+
+    [Fact]
+    public void ColorLerpSetsTheAmbientLightOnEnterAndEachUpdate()
+    {
+        ColorLerp action = new ColorLerp();
+        action.Ambientlight = new Color(1f, 1f, 1f);
+        action.AmbientDark = new Color(0f, 0f, 0f);
+        action.SliderValue = 0.25f;
+        action.OnEnter();
+        Assert.Equal(0.75f, RenderSettings.ambientLight.r);
+        action.SliderValue = 1f;
+        action.OnUpdate();
+        Assert.Equal(0f, RenderSettings.ambientLight.r);
+    }
+
+    [Fact]
+    public void SetQualityLevelTakesTheNameWhileTheIndexIsNone()
+    {
+        SetQualityLevel action = new SetQualityLevel();
+        action.Reset();
+        action.qualityName = "Good";
+        action.OnEnter();
+        Assert.Equal(3, QualitySettings.GetQualityLevel());
+        action.qualityIndex = 1;
+        action.OnEnter();
+        Assert.Equal(1, QualitySettings.GetQualityLevel());
+    }
+
+    [Fact]
+    public void SetQualitySettingsAppliesNothingUntilThePresetIsCleared()
+    {
+        SetQualitySettings action = new SetQualitySettings();
+        action.Reset();
+        action.OnEnter();
+        Assert.Equal(0f, QualitySettings.lodBias);
+        action.UsePreset = false;
+        action.TextureQuality = 2;
+        action.AntiAliasingLevel = 4;
+        action.VSyncCount = 2;
+        action.OnEnter();
+        Assert.Equal(AnisotropicFiltering.Enable, QualitySettings.anisotropicFiltering);
+        Assert.Equal(new float[] { 2, 4, 2, 0.7f, 1 }, new float[] { QualitySettings.masterTextureLimit, QualitySettings.antiAliasing, QualitySettings.vSyncCount, QualitySettings.lodBias, QualitySettings.pixelLightCount });
+    }
+}
