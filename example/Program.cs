@@ -19,12 +19,9 @@ class Program
         optimization.aimIK = go.AddComponent<AimIK>();
         data.aimIK.solver.transform = optimization.aimIK.solver.transform = new Transform();
         optimization.character = new Transform();
-        for (int degrees = 0; degrees <= 90; degrees += 90)
-        {
-            data.aimIK.solver.transform.rotation = System.Numerics.Quaternion.CreateFromYawPitchRoll(degrees * MathF.PI / 180f, 0f, 0f);
-            PlayerLoop.RunFrame();
-            Console.WriteLine("solver turned {0}: AimIKData axis {1}, AimIKOptimization axis {2}", degrees, data.aimIK.solver.axis, optimization.aimIK.solver.axis);
-        }
+        data.aimIK.solver.transform.rotation = System.Numerics.Quaternion.CreateFromYawPitchRoll(MathF.PI / 2f, 0f, 0f);
+        PlayerLoop.RunFrame();
+        Console.WriteLine("solver turned 90 degrees: AimIKData axis {0}, AimIKOptimization axis {1}", data.aimIK.solver.axis, optimization.aimIK.solver.axis);
 
         ErrorHandler1 javaErrors = new GameObject().AddComponent<ErrorHandler1>();
         ErrorHandler3 crashes = new GameObject().AddComponent<ErrorHandler3>();
@@ -32,26 +29,32 @@ class Program
         PlayerLoop.RunFrame();
         Raise(javaErrors, new InvalidOperationException("not a Java error"));
         Raise(javaErrors, new MissingJavaException("no Java found"));
+        Raise(javaErrors, new InsufficientJavaVersionException("Java 6 is too old"));
         Raise(crashes, new ArgumentException("bad argument"));
         Raise(crashes, new InsufficientJavaVersionException("Java 6 is too old"));
 
-        // States entered as PlayMaker does: Reset, fields set, OnEnter, OnUpdate.
+        // States entered as PlayMaker does: Reset, fields set, OnEnter, OnUpdate while unfinished.
         ColorLerp lerp = new ColorLerp();
         lerp.Reset();
         lerp.Ambientlight = new Color(1f, 1f, 1f);
         lerp.AmbientDark = new Color(0f, 0f, 0.2f);
-        lerp.SliderValue = 0.5f;
-        lerp.OnEnter();
-        Console.WriteLine("ColorLerp, slider 0.5: red {0:F2}, blue {1:F2}", RenderSettings.ambientLight.r, RenderSettings.ambientLight.b);
-        lerp.SliderValue = 2f;
-        lerp.OnUpdate();
-        Console.WriteLine("ColorLerp, slider 2: red {0:F2}, blue {1:F2}", RenderSettings.ambientLight.r, RenderSettings.ambientLight.b);
+        for (int i = 0; i < 2; i++)
+        {
+            lerp.Finished = false;
+            lerp.SliderValue = 0.5f;
+            lerp.OnEnter();
+            lerp.SliderValue = 2f;
+            if (!lerp.Finished)
+                lerp.OnUpdate();
+            Console.WriteLine("ColorLerp, everyFrame {0}: red {1:F2}, finished {2}", lerp.everyFrame, RenderSettings.ambientLight.r, lerp.Finished);
+            lerp.everyFrame = true;
+        }
 
         SetQualityLevel level = new SetQualityLevel();
         level.Reset();
         level.qualityName = "Good";
         level.OnEnter();
-        Console.WriteLine("SetQualityLevel, name Good: " + QualitySettings.GetQualityLevel());
+        Console.WriteLine("SetQualityLevel, name Good: " + QualitySettings.GetQualityLevel() + ", finished " + level.Finished);
         level.qualityIndex = 1;
         level.OnEnter();
         Console.WriteLine("SetQualityLevel, index 1: " + QualitySettings.GetQualityLevel());
@@ -62,8 +65,8 @@ class Program
         for (int i = 0; i < 2; i++)
         {
             settings.OnEnter();
-            Console.WriteLine("SetQualitySettings, UsePreset {0}: anisotropic {1}, texture limit {2}, anti-aliasing {3}, vSync {4}, LOD bias {5}, pixel lights {6}", settings.UsePreset,
-                QualitySettings.anisotropicFiltering, QualitySettings.masterTextureLimit, QualitySettings.antiAliasing, QualitySettings.vSyncCount, QualitySettings.lodBias, QualitySettings.pixelLightCount);
+            Console.WriteLine("SetQualitySettings, UsePreset {0}: anisotropic {1}, anti-aliasing {2}, LOD bias {3}, pixel lights {4}, finished {5}", settings.UsePreset,
+                QualitySettings.anisotropicFiltering, QualitySettings.antiAliasing, QualitySettings.lodBias, QualitySettings.pixelLightCount, settings.Finished);
             settings.UsePreset = false;
         }
     }

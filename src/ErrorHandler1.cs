@@ -49,8 +49,7 @@ public class ErrorHandler1 : ErrorHandler
             // known error
             if (ex is InsufficientJavaVersionException || ex is MissingJavaException)
             {
-                gameObject.AddComponent("ErrorBehaviour");
-                gameObject.GetComponent<ErrorBehaviour>().ex = ex;
+                gameObject.AddComponent<ErrorBehaviour>().ex = ex;
             }
         }
     }

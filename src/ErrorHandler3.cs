@@ -51,8 +51,7 @@ public class ErrorHandler3 : ErrorHandler
 
             // Added after the loop, whose component list was taken before, so the error screen is
             // not destroyed.
-            gameObject.AddComponent("ErrorBehaviour");
-            gameObject.GetComponent<ErrorBehaviour>().ex = ex;
+            gameObject.AddComponent<ErrorBehaviour>().ex = ex;
         }
     }
 }

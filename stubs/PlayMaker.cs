@@ -6,6 +6,10 @@ namespace HutongGames.PlayMaker
 {
     public abstract class FsmStateAction
     {
+        // No OnUpdate once finished.
+        public bool Finished;
+        public void Finish() { Finished = true; }
+
         public virtual void Reset() { }
         public virtual void OnEnter() { }
         public virtual void OnUpdate() { }

@@ -10,9 +10,12 @@ namespace UnityEngine
 {
     public class Object
     {
+        internal bool destroyed;
+
+        // Gone after the current step.
         public static void Destroy(Object obj)
         {
-            PlayerLoop.behaviours.Remove((MonoBehaviour)obj);
+            obj.destroyed = true;
         }
     }
 
@@ -23,28 +26,12 @@ namespace UnityEngine
 
     public class GameObject
     {
-        public T AddComponent<T>() where T : MonoBehaviour
+        public T AddComponent<T>() where T : MonoBehaviour, new()
         {
-            return (T)AddComponent(typeof(T));
-        }
-
-        // Scripts are found by class name in the game's assembly.
-        public MonoBehaviour AddComponent(string className)
-        {
-            return AddComponent(Type.GetType(className + ", Assembly-CSharp"));
-        }
-
-        MonoBehaviour AddComponent(Type type)
-        {
-            MonoBehaviour mb = (MonoBehaviour)Activator.CreateInstance(type);
+            T mb = new T();
             mb.gameObject = this;
             PlayerLoop.behaviours.Add(mb);
             return mb;
-        }
-
-        public T GetComponent<T>()
-        {
-            return GetComponents<T>().FirstOrDefault();
         }
 
         public T[] GetComponents<T>()
@@ -68,7 +55,7 @@ namespace UnityEngine
                     MethodInfo m = mb.GetType().GetMethod(step, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                     try
                     {
-                        if (m != null && behaviours.Contains(mb) && (step != "Start" || started.Add(mb)))
+                        if (m != null && (step != "Start" || started.Add(mb)))
                             m.Invoke(mb, null);
                     }
                     catch (TargetInvocationException e)
@@ -76,6 +63,7 @@ namespace UnityEngine
                         Console.WriteLine(e.InnerException);
                     }
                 }
+                behaviours.RemoveAll(mb => mb.destroyed);
             }
         }
     }
@@ -164,7 +152,6 @@ namespace UnityEngine
 
     public struct Rect
     {
-        // Where a label would be drawn.
         public Rect(float x, float y, float width, float height)
         {
         }

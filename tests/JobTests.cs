@@ -5,8 +5,6 @@ using RootMotion.FinalIK;
 using UnityEngine;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class JobTests
 {
     // Turned 90 degrees about Y.
@@ -44,11 +42,13 @@ public class JobTests
         PlayerLoop.RunFrame();
         handler.Add(new InvalidOperationException());
         PlayerLoop.RunFrame();
-        Assert.Null(handler.gameObject.GetComponent<ErrorBehaviour>());
-        Exception ex = new MissingJavaException("");
+        Assert.Empty(handler.gameObject.GetComponents<ErrorBehaviour>());
+        handler.Add(new MissingJavaException(""));
+        PlayerLoop.RunFrame();
+        Exception ex = new InsufficientJavaVersionException("");
         handler.Add(ex);
         PlayerLoop.RunFrame();
-        Assert.Same(ex, handler.gameObject.GetComponent<ErrorBehaviour>().ex);
+        Assert.Same(ex, handler.gameObject.GetComponents<ErrorBehaviour>()[1].ex);
     }
 
     [Fact]
@@ -56,6 +56,8 @@ public class JobTests
     {
         ErrorHandler3 handler = new GameObject().AddComponent<ErrorHandler3>();
         handler.gameObject.AddComponent<FullBodyBipedIK>();
+        PlayerLoop.RunFrame();
+        handler.Add(new MissingJavaException(""));
         PlayerLoop.RunFrame();
         Exception ex = new ArgumentException();
         handler.Add(ex);
@@ -72,11 +74,16 @@ public class JobTests
         action.Ambientlight = new Color(1f, 1f, 1f);
         action.AmbientDark = new Color(0f, 0f, 0f);
         action.SliderValue = 0.25f;
+        action.everyFrame = true;
         action.OnEnter();
         Assert.Equal(0.75f, RenderSettings.ambientLight.r);
+        Assert.False(action.Finished);
         action.SliderValue = 1f;
         action.OnUpdate();
         Assert.Equal(0f, RenderSettings.ambientLight.r);
+        action.everyFrame = false;
+        action.OnEnter();
+        Assert.True(action.Finished);
     }
 
     [Fact]
@@ -87,6 +94,7 @@ public class JobTests
         action.qualityName = "Good";
         action.OnEnter();
         Assert.Equal(3, QualitySettings.GetQualityLevel());
+        Assert.True(action.Finished);
         action.qualityIndex = 1;
         action.OnEnter();
         Assert.Equal(1, QualitySettings.GetQualityLevel());
@@ -99,6 +107,7 @@ public class JobTests
         action.Reset();
         action.OnEnter();
         Assert.Equal(0f, QualitySettings.lodBias);
+        Assert.True(action.Finished);
         action.UsePreset = false;
         action.TextureQuality = 2;
         action.AntiAliasingLevel = 4;

@@ -28,10 +28,12 @@ namespace HutongGames.PlayMaker.Actions {
             // Color.Lerp clamps the slider to 0..1: 0 gives the light color, 1 the dark one, and
             // 0.5 the midpoint.
             RenderSettings.ambientLight = Color.Lerp(Ambientlight.Value, AmbientDark.Value, SliderValue.Value);
+            if (!everyFrame)
+                Finish();
         }
 
         public override void OnUpdate() {
-            // This runs every frame while the state is active, so slider changes show at once.
+            // With everyFrame, this runs every frame, so slider changes show at once.
             RenderSettings.ambientLight = Color.Lerp(Ambientlight.Value, AmbientDark.Value, SliderValue.Value);
         }
     }

@@ -30,6 +30,7 @@ namespace HutongGames.PlayMaker.Actions
 			// false, Unity may leave costly changes such as anti-aliasing unapplied to avoid a
 			// hitch. With the index left none, the level is the one named qualityName.
 			QualitySettings.SetQualityLevel(qualityIndex.IsNone ? System.Array.IndexOf(QualitySettings.names, qualityName.Value) : qualityIndex.Value, applyExpensiveChanges.Value); 
+			Finish();
 		}
 	}
 }

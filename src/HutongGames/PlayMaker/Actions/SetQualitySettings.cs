@@ -69,6 +69,7 @@ namespace HutongGames.PlayMaker.Actions {
                 QualitySettings.lodBias = LODBias.Value;
                 QualitySettings.pixelLightCount = LightQuality.Value;
             }
+            Finish();
         }
     }
 
