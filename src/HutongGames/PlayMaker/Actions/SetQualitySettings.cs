@@ -49,7 +49,7 @@ namespace HutongGames.PlayMaker.Actions {
         }
 
         public override void OnEnter() {
-            // UsePreset defaults to true, and then nothing below runs, so it must be cleared for
+            // UsePreset defaults to true, and then none is applied, so it must be cleared for
             // any of these settings to take effect. Reset leaves it unchanged.
             if (!UsePreset) {
                 if (_AnisotropicFiltering.Value) {
