@@ -6,10 +6,6 @@ using Launchie.Exceptions;
 
 public class ErrorHandler1 : ErrorHandler
 {
-    public ErrorHandler1()
-    {
-    }
-
     Queue<Exception> eq;
 
     /// <summary>

@@ -6,10 +6,6 @@ using Launchie.Exceptions;
 
 public class ErrorHandler3 : ErrorHandler
 {
-    public ErrorHandler3()
-    {
-    }
-
     Queue<Exception> eq;
 
     public override void Add(Exception ex)
