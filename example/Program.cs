@@ -61,12 +61,11 @@ class Program
 
         SetQualitySettings settings = new SetQualitySettings();
         settings.Reset();
-        settings.AntiAliasingLevel = 4;
         for (int i = 0; i < 2; i++)
         {
             settings.OnEnter();
-            Console.WriteLine("SetQualitySettings, UsePreset {0}: anisotropic {1}, anti-aliasing {2}, LOD bias {3}, pixel lights {4}, finished {5}", settings.UsePreset,
-                QualitySettings.anisotropicFiltering, QualitySettings.antiAliasing, QualitySettings.lodBias, QualitySettings.pixelLightCount, settings.Finished);
+            Console.WriteLine("SetQualitySettings, UsePreset {0}: anisotropic {1}, LOD bias {2}, pixel lights {3}, finished {4}", settings.UsePreset,
+                QualitySettings.anisotropicFiltering, QualitySettings.lodBias, QualitySettings.pixelLightCount, settings.Finished);
             settings.UsePreset = false;
         }
     }
