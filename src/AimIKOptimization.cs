@@ -11,6 +11,6 @@ public class AimIKOptimization : MonoBehaviour {
 	void LateUpdate() {
         // Character's world forward becomes the solver-local axis after animation has posed the
         // bones.
-        aimIK.solver.axis = aimIK.solver.transform.InverseTransformDirection(character.forward.x, character.forward.y, character.forward.z);
+        aimIK.solver.axis = aimIK.solver.transform.InverseTransformDirection(character.forward);
 	}
 }

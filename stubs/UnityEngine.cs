@@ -99,6 +99,11 @@ namespace UnityEngine
             return Rotate(new Vector(x, y, z), Quaternion.Inverse(rotation));
         }
 
+        public Vector3 InverseTransformDirection(Vector3 direction)
+        {
+            return InverseTransformDirection(direction.x, direction.y, direction.z);
+        }
+
         static Vector3 Rotate(Vector v, Quaternion q)
         {
             v = Vector.Transform(v, q);
