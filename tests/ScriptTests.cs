@@ -5,7 +5,7 @@ using RootMotion.FinalIK;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class ScriptTests
 {
     // Turned 90 degrees about Y.
     static AimIK TurnedAimIK()
